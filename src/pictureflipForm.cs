@@ -70,6 +70,7 @@ namespace PictureFlip
 
                 // update flags
                 connected = false;
+                hCam = IntPtr.Zero;
                 ConnectBtn.Text = "&Connect";
                 frameProperties_GB.Enabled = false;
                 flippingGB.Enabled = false;
