@@ -14,11 +14,43 @@ namespace PictureFlip.Tests
     /// </summary>
     public class FormTests
     {
-        private static readonly Color Frame = Color.FromArgb(64, 64, 64);
+        private static readonly string[] Parts = { "InterfaceGP", "flippingGB", "frameProperties_GB", "PreviewBtn" };
+        private static readonly string[] StartState = { "InterfaceGP" };
+        private static readonly string[] Connected = { "flippingGB", "frameProperties_GB", "PreviewBtn" };
+        private static readonly string[] Boxes = { "widthTB", "heigthTB", "xOffsetTB", "yOffsetTB", "exposureTB", "gainTB" };
 
-        private static IntPtr Camera(RunningProgram program)
+        private static string[] Enabled(RunningProgram program)
         {
-            return (IntPtr)typeof(pictureflipForm).GetField("hCam", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.Form);
+            return program.Do(() => Parts.Where(part => program.Get<Control>(part).Enabled).ToArray());
+        }
+
+        private static string[] BoxTexts(RunningProgram program)
+        {
+            return program.Do(() => Boxes.Select(box => program.Get<TextBox>(box).Text).ToArray());
+        }
+
+        private static void FillBoxes(RunningProgram program, params string[] texts)
+        {
+            program.Do(() =>
+            {
+                for (int i = 0; i < texts.Length; i++)
+                {
+                    program.Get<TextBox>(Boxes[i]).Text = texts[i];
+                }
+            });
+        }
+
+        /// <summary>
+        /// The camera's settings as the boxes show them.
+        /// </summary>
+        private static string[] CameraSettings(IntPtr hCam)
+        {
+            dll.LucamFrameFormat format = api.GetFormat(hCam);
+            return new object[]
+            {
+                format.Width, format.Height, format.X, format.Y,
+                api.GetProperty(hCam, dll.LucamProperty.EXPOSURE), api.GetProperty(hCam, dll.LucamProperty.GAIN)
+            }.Select(value => value.ToString()).ToArray();
         }
 
         private static void FocusCameraList(RunningProgram program)
@@ -31,12 +63,12 @@ namespace PictureFlip.Tests
         {
             FocusCameraList(program);
             program.Click("ConnectBtn");
-            return Camera(program);
+            return (IntPtr)typeof(pictureflipForm).GetField("hCam", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.Form);
         }
 
         private static bool IsFrame(Color color)
         {
-            return color.ToArgb() == Frame.ToArgb();
+            return color.ToArgb() == Color.FromArgb(64, 64, 64).ToArgb();
         }
 
         [Fact]
@@ -44,15 +76,9 @@ namespace PictureFlip.Tests
         {
             using (var program = new RunningProgram())
             {
-                program.Do(() =>
-                {
-                    Assert.Equal("Picture Flip", program.Form.Text);
-                    Assert.True(program.Get<GroupBox>("InterfaceGP").Enabled);
-                    Assert.True(program.Get<RadioButton>("Usb2RB").Checked);
-                    Assert.False(program.Get<GroupBox>("flippingGB").Enabled);
-                    Assert.False(program.Get<GroupBox>("frameProperties_GB").Enabled);
-                    Assert.False(program.Get<Button>("PreviewBtn").Enabled);
-                });
+                Assert.Equal("Picture Flip", program.Do(() => program.Form.Text));
+                Assert.True(program.Do(() => program.Get<RadioButton>("Usb2RB").Checked));
+                Assert.Equal(StartState, Enabled(program));
             }
         }
 
@@ -62,9 +88,9 @@ namespace PictureFlip.Tests
             using (var program = new RunningProgram())
             {
                 program.Do(() => program.Get<RadioButton>("GigeRB").Checked = true);
-                Assert.Equal(new uint[] { 40010203 }, Array.ConvertAll(api.EnumCameras(), v => v.SerialNumber));
+                Assert.Equal(new uint[] { 40010203 }, api.EnumCameras().Select(version => version.SerialNumber));
                 program.Do(() => program.Get<RadioButton>("Usb2RB").Checked = true);
-                Assert.Equal(new uint[] { 30012345, 30054321 }, Array.ConvertAll(api.EnumCameras(), v => v.SerialNumber));
+                Assert.Equal(new uint[] { 30012345, 30054321 }, api.EnumCameras().Select(version => version.SerialNumber));
                 Assert.Empty(program.Messages);
             }
         }
@@ -78,12 +104,12 @@ namespace PictureFlip.Tests
                 program.Do(() =>
                 {
                     ComboBox list = program.Get<ComboBox>("SelectCameraCB");
-                    Assert.Equal(new object[] { "0x49 --> S/N: 30012345", "0x9C --> S/N: 30054321" }, list.Items.Cast<object>());
+                    Assert.Equal(new[] { "0x49 --> S/N: 30012345", "0x9C --> S/N: 30054321" }, list.Items.Cast<string>());
                     Assert.Equal(0, list.SelectedIndex);
                     program.Get<RadioButton>("GigeRB").Checked = true;
                 });
                 FocusCameraList(program);
-                program.Do(() => Assert.Equal(new object[] { "0x49 --> S/N: 00.11.1C.F0.12.34" }, program.Get<ComboBox>("SelectCameraCB").Items.Cast<object>()));
+                Assert.Equal(new[] { "0x49 --> S/N: 00.11.1C.F0.12.34" }, program.Do(() => program.Get<ComboBox>("SelectCameraCB").Items.Cast<string>().ToArray()));
             }
         }
 
@@ -93,24 +119,12 @@ namespace PictureFlip.Tests
             using (var program = new RunningProgram())
             {
                 IntPtr hCam = ConnectFirstCamera(program);
-                program.Do(() =>
-                {
-                    Assert.True(program.Get<GroupBox>("flippingGB").Enabled);
-                    Assert.True(program.Get<GroupBox>("frameProperties_GB").Enabled);
-                    Assert.True(program.Get<Button>("PreviewBtn").Enabled);
-                    Assert.False(program.Get<GroupBox>("InterfaceGP").Enabled);
-                    Assert.Equal(api.GetFormat(hCam).Width.ToString(), program.Get<TextBox>("widthTB").Text);
-                });
+                Assert.Equal(Connected, Enabled(program));
+                Assert.Equal(CameraSettings(hCam), BoxTexts(program));
                 program.Click("PreviewBtn");
                 program.Click("ConnectBtn");
-                program.Do(() =>
-                {
-                    Assert.Equal("&Preview", program.Get<Button>("PreviewBtn").Text);
-                    Assert.False(program.Get<GroupBox>("flippingGB").Enabled);
-                    Assert.False(program.Get<GroupBox>("frameProperties_GB").Enabled);
-                    Assert.False(program.Get<Button>("PreviewBtn").Enabled);
-                    Assert.True(program.Get<GroupBox>("InterfaceGP").Enabled);
-                });
+                Assert.Equal(StartState, Enabled(program));
+                Assert.Equal("&Preview", program.Do(() => program.Get<Button>("PreviewBtn").Text));
                 Assert.Throws<InvalidOperationException>(() => api.GetFormat(hCam));
                 Assert.Empty(program.Messages);
             }
@@ -130,13 +144,7 @@ namespace PictureFlip.Tests
                 program.Do(() => program.Get<ComboBox>("SelectCameraCB").SelectedIndex = -1);
                 program.Click("ConnectBtn");
                 Assert.Equal(new[] { error, error }, program.Messages);
-                program.Do(() =>
-                {
-                    Assert.False(program.Get<GroupBox>("flippingGB").Enabled);
-                    Assert.False(program.Get<GroupBox>("frameProperties_GB").Enabled);
-                    Assert.False(program.Get<Button>("PreviewBtn").Enabled);
-                    Assert.True(program.Get<GroupBox>("InterfaceGP").Enabled);
-                });
+                Assert.Equal(StartState, Enabled(program));
             }
         }
 
@@ -146,24 +154,9 @@ namespace PictureFlip.Tests
             using (var program = new RunningProgram())
             {
                 IntPtr hCam = ConnectFirstCamera(program);
-                program.Do(() =>
-                {
-                    foreach (string box in new[] { "widthTB", "heigthTB", "xOffsetTB", "yOffsetTB", "exposureTB", "gainTB" })
-                    {
-                        program.Get<TextBox>(box).Text = "-";
-                    }
-                });
+                FillBoxes(program, "-", "-", "-", "-", "-", "-");
                 program.Click("RefreshBtn");
-                program.Do(() =>
-                {
-                    dll.LucamFrameFormat format = api.GetFormat(hCam);
-                    Assert.Equal(format.Width.ToString(), program.Get<TextBox>("widthTB").Text);
-                    Assert.Equal(format.Height.ToString(), program.Get<TextBox>("heigthTB").Text);
-                    Assert.Equal(format.X.ToString(), program.Get<TextBox>("xOffsetTB").Text);
-                    Assert.Equal(format.Y.ToString(), program.Get<TextBox>("yOffsetTB").Text);
-                    Assert.Equal(api.GetProperty(hCam, dll.LucamProperty.EXPOSURE).ToString(), program.Get<TextBox>("exposureTB").Text);
-                    Assert.Equal(api.GetProperty(hCam, dll.LucamProperty.GAIN).ToString(), program.Get<TextBox>("gainTB").Text);
-                });
+                Assert.Equal(CameraSettings(hCam), BoxTexts(program));
                 Assert.Empty(program.Messages);
             }
         }
@@ -176,22 +169,11 @@ namespace PictureFlip.Tests
                 IntPtr hCam = ConnectFirstCamera(program);
                 float frameRate = api.GetFrameRate(hCam);
                 program.Click("PreviewBtn");
-                program.Do(() =>
-                {
-                    program.Get<TextBox>("widthTB").Text = "640";
-                    program.Get<TextBox>("heigthTB").Text = "480";
-                    program.Get<TextBox>("xOffsetTB").Text = "16";
-                    program.Get<TextBox>("yOffsetTB").Text = "8";
-                    program.Get<TextBox>("exposureTB").Text = "20";
-                    program.Get<TextBox>("gainTB").Text = "3";
-                });
+                FillBoxes(program, "640", "480", "16", "8", "20", "3");
                 program.Click("UpdateBtn");
-                dll.LucamFrameFormat format = api.GetFormat(hCam);
-                Assert.Equal(new[] { 640, 480, 16, 8 }, new[] { format.Width, format.Height, format.X, format.Y });
+                Assert.Equal(new[] { "640", "480", "16", "8", "20", "3" }, CameraSettings(hCam));
                 Assert.Equal(frameRate, api.GetFrameRate(hCam));
-                Assert.Equal(20f, api.GetProperty(hCam, dll.LucamProperty.EXPOSURE));
-                Assert.Equal(3f, api.GetProperty(hCam, dll.LucamProperty.GAIN));
-                program.Do(() => Assert.Equal("Sto&p", program.Get<Button>("PreviewBtn").Text));
+                Assert.Equal("Sto&p", program.Do(() => program.Get<Button>("PreviewBtn").Text));
                 Assert.Empty(program.Messages);
             }
         }
@@ -202,18 +184,13 @@ namespace PictureFlip.Tests
             using (var program = new RunningProgram())
             {
                 IntPtr hCam = ConnectFirstCamera(program);
-                dll.LucamFrameFormat format = api.GetFormat(hCam);
-                float exposure = api.GetProperty(hCam, dll.LucamProperty.EXPOSURE);
-                program.Do(() =>
-                {
-                    program.Get<TextBox>("widthTB").Text = "5000";
-                    program.Get<TextBox>("exposureTB").Text = "fast";
-                });
+                string[] settings = CameraSettings(hCam);
+                FillBoxes(program, "5000", settings[1], settings[2], settings[3], "fast");
                 program.Click("UpdateBtn");
                 Assert.Equal(new[] { "Error: Could not write the Exposure setting to the camera." }, program.Messages);
-                Assert.Equal(exposure, api.GetProperty(hCam, dll.LucamProperty.EXPOSURE));
+                Assert.Equal(settings, CameraSettings(hCam));
                 program.Click("RefreshBtn");
-                program.Do(() => Assert.Equal(format.Width.ToString(), program.Get<TextBox>("widthTB").Text));
+                Assert.Equal(settings, BoxTexts(program));
             }
         }
 
@@ -231,8 +208,8 @@ namespace PictureFlip.Tests
                 program.Do(() => program.Get<CheckBox>("xCB").Checked = false);
                 Assert.Equal(2f, api.GetProperty(hCam, dll.LucamProperty.FLIPPING));
                 // The stand-in's frame marks the image's first pixel, now at the bottom left.
-                Size size = program.Do(() => program.Get<PictureBox>("pictureBox1").ClientSize);
-                Assert.Equal(Color.White.ToArgb(), program.PixelOf("pictureBox1", 2, size.Height - 2).ToArgb());
+                int height = program.Do(() => program.Get<PictureBox>("pictureBox1").ClientSize.Height);
+                Assert.Equal(Color.White.ToArgb(), program.PixelOf("pictureBox1", 2, height - 2).ToArgb());
                 Assert.True(IsFrame(program.PixelOf("pictureBox1", 2, 2)));
                 Assert.Empty(program.Messages);
             }
@@ -248,7 +225,7 @@ namespace PictureFlip.Tests
                 program.Click("PreviewBtn");
                 Assert.True(IsFrame(program.PixelOf("pictureBox1", 100, 100)));
                 program.Click("PreviewBtn");
-                program.Do(() => Assert.Equal("&Preview", program.Get<Button>("PreviewBtn").Text));
+                Assert.Equal("&Preview", program.Do(() => program.Get<Button>("PreviewBtn").Text));
                 Assert.False(dll.LucamAdjustDisplayWindow(hCam, "", 0, 0, 100, 100));
                 Assert.Empty(program.Messages);
             }
@@ -265,11 +242,11 @@ namespace PictureFlip.Tests
                 program.Settle();
                 Size size = program.Do(() => program.Get<PictureBox>("pictureBox1").ClientSize);
                 Assert.False(IsFrame(program.PixelOf("pictureBox1", size.Width - 20, size.Height - 20)));
-                // What Windows and Mono call once the user has moved or resized the window.
+                // What Windows and Mono raise once the user has moved or resized the window.
                 program.Do(() => typeof(Form).GetMethod("OnResizeEnd", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(program.Form, new object[] { EventArgs.Empty }));
                 Assert.True(IsFrame(program.PixelOf("pictureBox1", size.Width - 20, size.Height - 20)));
                 Assert.Empty(program.Messages);
             }
         }
-}
+    }
 }
