@@ -24,7 +24,10 @@ namespace PictureFlip.Tests
             thread.Start();
             while (Application.OpenForms.Count == 0)
             {
-                Thread.Sleep(100);
+                if (thread.Join(100))
+                {
+                    throw new InvalidOperationException("Program.Main ended before its form opened.");
+                }
             }
             Form = Application.OpenForms[0];
             WaitUntilActive();
