@@ -176,7 +176,8 @@ namespace PictureFlip
         }
         /// <summary>
         /// Reads the current rate and format first, so only width, height and offsets change. Every
-        /// other format field and the frame rate are sent back unchanged.
+        /// other format field and the frame rate are sent back unchanged. If a size or offset box is not
+        /// a whole number, nothing is written.
         /// </summary>
         private void UpdateBtn_Click(object sender, EventArgs e)
         {
@@ -204,10 +205,18 @@ namespace PictureFlip
                 MessageBox.Show("Error could not read the camera format");
             }
             // update the frame format with the info from the form
-            frameFormat.Width = Convert.ToInt32(widthTB.Text);
-            frameFormat.Height = Convert.ToInt32(heigthTB.Text);
-            frameFormat.X = Convert.ToInt32(xOffsetTB.Text);
-            frameFormat.Y = Convert.ToInt32(yOffsetTB.Text);
+            try
+            {
+                frameFormat.Width = Convert.ToInt32(widthTB.Text);
+                frameFormat.Height = Convert.ToInt32(heigthTB.Text);
+                frameFormat.X = Convert.ToInt32(xOffsetTB.Text);
+                frameFormat.Y = Convert.ToInt32(yOffsetTB.Text);
+            }
+            catch
+            {
+                MessageBox.Show("Error: Width, height and offsets must be whole numbers.");
+                return;
+            }
 
             // Saved because stopping the stream clears preview, which would otherwise lose whether
             // to restart it.
@@ -222,7 +231,10 @@ namespace PictureFlip
             try 
             {
                 // The format is written while the stream is stopped and restarted only afterwards.
-                dll.LucamSetFormat(hCam, ref frameFormat, frameRate);
+                if (!dll.LucamSetFormat(hCam, ref frameFormat, frameRate))
+                {
+                    MessageBox.Show("Error: Could not write the frame format to camera.");
+                }
             }
             catch 
             {

@@ -187,7 +187,11 @@ namespace PictureFlip.Tests
                 string[] settings = CameraSettings(hCam);
                 FillBoxes(program, "5000", settings[1], settings[2], settings[3], "fast");
                 program.Click("UpdateBtn");
-                Assert.Equal(new[] { "Error: Could not write the Exposure setting to the camera." }, program.Messages);
+                Assert.Equal(new[] { "Error: Could not write the frame format to camera.", "Error: Could not write the Exposure setting to the camera." }, program.Messages);
+                Assert.Equal(settings, CameraSettings(hCam));
+                FillBoxes(program, "", settings[1], settings[2], settings[3], "20");
+                program.Click("UpdateBtn");
+                Assert.Equal("Error: Width, height and offsets must be whole numbers.", program.Messages.Last());
                 Assert.Equal(settings, CameraSettings(hCam));
                 program.Click("RefreshBtn");
                 Assert.Equal(settings, BoxTexts(program));
