@@ -160,6 +160,7 @@ namespace PictureFlip
                 if (!dll.LucamStreamVideoControl(hCam, dll.LucamStreamMode.START_DISPLAY, pictureBox1.Handle.ToInt32()))
                 {
                     MessageBox.Show("Error: Could not start the video stream");
+                    return;
                 }
                 preview = true;
                 PreviewBtn.Text = "Sto&p";
@@ -176,8 +177,8 @@ namespace PictureFlip
         }
         /// <summary>
         /// Reads the current rate and format first, so only width, height and offsets change. Every
-        /// other format field and the frame rate are sent back unchanged. If a size or offset box is not
-        /// a whole number, nothing is written.
+        /// other format field and the frame rate are sent back unchanged. If a read fails or a size or
+        /// offset box is not a whole number, nothing is written.
         /// </summary>
         private void UpdateBtn_Click(object sender, EventArgs e)
         {
@@ -193,6 +194,7 @@ namespace PictureFlip
             catch 
             {
                 MessageBox.Show("Error: could not get the camera current frame rate");
+                return;
             }
 
             // get the frame format
@@ -203,6 +205,7 @@ namespace PictureFlip
             catch 
             {
                 MessageBox.Show("Error could not read the camera format");
+                return;
             }
             // update the frame format with the info from the form
             try
