@@ -386,8 +386,6 @@ namespace PictureFlip
 
          if (cameraAvailable > 0)
             {
-                version = new dll.LucamVersion[cameraAvailable];
-
                 // this function gets the camera serial number for USB cameras 
                 version = api.EnumCameras();
                     
